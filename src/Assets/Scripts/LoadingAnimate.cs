@@ -1,0 +1,21 @@
+using UnityEngine;
+using DG.Tweening;
+using UnityEngine.UI;
+
+public class LoadingAnimate : MonoBehaviour
+{
+    public Loading loading;
+    public RectTransform car;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
