@@ -1,0 +1,30 @@
+using UnityEngine;
+using static DarkTonic.MasterAudio.MasterAudio;
+using static UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager;
+
+Scene scene = new Scene();
+SetAxis("Vertical", 1);
+scene.Play(1);
+SetAxis("Vertical", 0);
+SetButtonDown("Jump");
+scene.Play(0.2f);
+Show("HeroPlayer", "walked, jumped to " + scene.hero.transform.position);
+scene.Play(1);
+Input.Press(KeyCode.Q);
+scene.Play(0.6f);
+scene.hero.gameObject.SendMessage("Punch", "Right");
+scene.wiperButton.OnClickButton();
+scene.shakeButton.Shake();
+scene.busStop.SetShow(true);
+scene.Play(0.06f);
+Show("HeroPlayer", "punched to " + scene.hero.transform.position + "; sounds " + string.Join(", ", SoundsPlayed));
+Show("BGMStayCtrl", OnlyPlaylistController.PlaylistName + " " + OnlyPlaylistController.PlaylistState);
+Show("GarageUnlockCheck", "paint, upgrade " + scene.unlockCheck.paintUnlockAvailable.activeSelf + ", " + scene.unlockCheck.upgradeAvailable.activeSelf);
+Show("MoveCube", "at " + scene.platform.transform.position);
+Show("RainBrushButton", "wipers " + scene.bus.wipers.activeSelf);
+Show("BuYcarShakeButton", "Shake at " + scene.shake.transform.position);
+Show("RandomWeather", "skybox " + RenderSettings.skybox.name);
+Show("ShowBusStop", "park at " + scene.busStop.parkArea.position);
+Show("LightChange", scene.colorLight.color);
+
+void Show(string script, object what) => System.Console.WriteLine(script + ": " + what);

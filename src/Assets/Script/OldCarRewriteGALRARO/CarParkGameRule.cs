@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CarParkGameRule : MonoBehaviour {
+
+    public static CarParkGameRule single;
+    public GameObject userCarbus;
+
+    void Awake() {
+        single = this;
+    }
+}

@@ -1,0 +1,4 @@
+public enum WeatherType {
+    普通,
+    下雨,
+}
