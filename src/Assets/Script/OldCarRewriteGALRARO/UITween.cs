@@ -11,6 +11,10 @@ public class UITween : MonoBehaviour {
         tweens.Add(this);
     }
 
+    void OnDestroy() {
+        tweens.Remove(this);
+    }
+
     public static void SetTweenShow(string name) {
         foreach (UITween tween in tweens.FindAll(t => t.gameObject.name == name)) {
             tween.gameObject.SetActive(true);
